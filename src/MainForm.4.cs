@@ -3,12 +3,10 @@ using ModbusLib;
 using ModbusLib.Protocols;
 using System.Net.Sockets;
 using System.Net;
-using ModbusLib.Values;
 
 using System.Windows.Forms.DataVisualization.Charting;
 using static System.Net.Mime.MediaTypeNames;
 using System.Net.NetworkInformation;
-using Modbus_Tool.Objects;
 
 
 namespace Modbus_Tool

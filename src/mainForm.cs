@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using powerhudmb;
 
 namespace Modbus_Tool
 {
