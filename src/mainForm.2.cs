@@ -310,16 +310,11 @@ namespace Modbus_Tool
                             {
                                 for (int j = 0; j < colCount; j++)
                                 {
-                                    // Null cells are skipped and no comma is written for them, so
-                                    // in a row with empty cells the later values shift left under
-                                    // the wrong headers.
-                                    if (dataGridViewRegisters.Rows[i - 1].Cells[j].Value != null)
-                                    {
-                                        // Values are joined without quoting, so a value that
-                                        // contains a comma splits into extra columns. Every line
-                                        // ends with a trailing comma.
-                                        outputCsv[i] += dataGridViewRegisters.Rows[i - 1].Cells[j].Value.ToString() + ",";
-                                    }
+                                    // A null cell is written as an empty value with its comma, so
+                                    // every value stays under its own header. Values are joined
+                                    // without quoting, so a value that contains a comma splits into
+                                    // extra columns. Every line ends with a trailing comma.
+                                    outputCsv[i] += dataGridViewRegisters.Rows[i - 1].Cells[j].Value?.ToString() + ",";
                                 }
                             }
                             File.WriteAllLines(dlg.FileName, outputCsv, Encoding.UTF8);
@@ -505,12 +500,13 @@ namespace Modbus_Tool
                     // sent.
                     _registerData[(int)dataGridViewRegisters.Rows[e.RowIndex].Cells[0].Value] =
                     Convert.ToUInt16(valueToBeWritten);
-                    // The write goes out only when the dialog returns OK. It sends the whole
-                    // window set by the start and count fields.
+                    // The write goes out only when the dialog returns OK. Function 6 sends the
+                    // clicked register, function 16 the whole window set by the start and count
+                    // fields.
                     if (result == DialogResult.OK)
                     {
                         if (comboBoxTCPFunctions.SelectedValue.ToString() == "6")
-                            ExecuteWrite(registerstartaddress, registeroptions, 6);
+                            ExecuteWrite((ushort)(int)dataGridViewRegisters.Rows[e.RowIndex].Cells[0].Value, 1, 6);
                         else
                             ExecuteWrite(registerstartaddress, registeroptions, 16);
 

@@ -183,7 +183,8 @@ namespace Modbus_Tool
 
         /// <summary>
         /// A 32-bit format on row r shows rows r and r+1, a 64-bit one rows r to r+3, in columns 2
-        /// to 5 of row r in the four byte orders, and colours the rows it uses.
+        /// to 5 of row r in the four byte orders (rows in order ABCD, each row's bytes swapped
+        /// BADC, all bytes reversed DCBA, rows reversed CDAB), and colours the rows it uses.
         /// </summary>
         private void ShowWideValue(int r, ushort start)
         {
@@ -195,9 +196,11 @@ namespace Modbus_Tool
             Array.Copy(_registerData, start + r, w, 0, rows);
             object[] values = tag switch
             {
-                "int" => new object[] { GetInt32BE(w[0], w[1]), GetInt32BEBytesSwapped(w[0], w[1]), GetInt32SE(w[0], w[1]), GetInt32LEBytesSwapped(w[0], w[1]) },
-                "uint" => new object[] { GetUInt32BE(w[0], w[1]), GetUInt32BEBytesSwapped(w[0], w[1]), GetUInt32SE(w[0], w[1]), GetUInt32LEBytesSwapped(w[0], w[1]) },
-                "float" => new object[] { GetFloatBE(w[0], w[1]), GetFloatBEBytesSwapped(w[0], w[1]), GetFloatSE(w[0], w[1]), GetFloatLEBytesSwapped(w[0], w[1]) },
+                // Rows r and r+1 hold AB and CD; each 32-bit converter takes them in the order that
+                // its comment gives for its byte order.
+                "int" => new object[] { GetInt32BE(w[1], w[0]), GetInt32BEBytesSwapped(w[1], w[0]), GetInt32SE(w[0], w[1]), GetInt32LEBytesSwapped(w[1], w[0]) },
+                "uint" => new object[] { GetUInt32BE(w[1], w[0]), GetUInt32BEBytesSwapped(w[1], w[0]), GetUInt32SE(w[0], w[1]), GetUInt32LEBytesSwapped(w[1], w[0]) },
+                "float" => new object[] { GetFloatBE(w[1], w[0]), GetFloatBEBytesSwapped(w[1], w[0]), GetFloatSE(w[0], w[1]), GetFloatLEBytesSwapped(w[1], w[0]) },
                 "long" => new object[] { GetInt64BE(w[0], w[1], w[2], w[3]), GetInt64BEBytesSwapped(w[0], w[1], w[2], w[3]), GetInt64SE(w[0], w[1], w[2], w[3]), GetInt64LEBytesSwapped(w[0], w[1], w[2], w[3]) },
                 "ulong" => new object[] { GetUInt64BE(w[0], w[1], w[2], w[3]), GetUInt64BEBytesSwapped(w[0], w[1], w[2], w[3]), GetUInt64SE(w[0], w[1], w[2], w[3]), GetUInt64LEBytesSwapped(w[0], w[1], w[2], w[3]) },
                 // GetDoubleBE takes its words least significant first.

@@ -934,10 +934,10 @@ namespace Modbus_Tool
             this.dataGridViewRegisters.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnAddress", HeaderText = "Address", Width = 70 },
             new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnValue", HeaderText = "Value", Width = 130 },
-            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnBigEndian", HeaderText = "Big Endian", Width = 110 },
-            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnBigEndianByteSwap", HeaderText = "Big Endian Byte Swap", Width = 110 },
-            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnLittleEndian", HeaderText = "Little Endian", Width = 110 },
-            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnLittleEndianByteSwap", HeaderText = "Little Endian Byte Swap", Width = 110 },
+            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnBigEndian", HeaderText = "Big Endian (ABCD)", Width = 150 },
+            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnBigEndianByteSwap", HeaderText = "Big Endian Byte Swap (BADC)", Width = 150 },
+            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnLittleEndian", HeaderText = "Little Endian (DCBA)", Width = 150 },
+            new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnLittleEndianByteSwap", HeaderText = "Little Endian Byte Swap (CDAB)", Width = 150 },
             new System.Windows.Forms.DataGridViewTextBoxColumn { Name = "ColumnLiveChart", HeaderText = "Live Chart", Width = 90 }});
             this.dataGridViewRegisters.Location = new System.Drawing.Point(300, 56);
             this.dataGridViewRegisters.Name = "dataGridViewRegisters";

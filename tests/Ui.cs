@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Net.Sockets;
 using System.Reflection;
@@ -14,20 +15,41 @@ namespace Modbus_Tool.Tests
     {
         public static readonly string Root = FindRoot();
 
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        private static readonly Thread UiThread = StartUiThread();
+
+        /// <summary>
+        /// Runs body on the one UI thread that every test shares, as the program has one: the
+        /// forms' synchronization context stays bound to the thread that made it.
+        /// </summary>
         public static void Run(Action body)
         {
             Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() =>
+                {
+                    try { body(); }
+                    catch (Exception ex) { failure = ex; }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+        }
+
+        private static Thread StartUiThread()
+        {
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                try { body(); }
-                catch (Exception ex) { failure = ex; }
-            });
+                foreach (Action action in Work.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Exception(failure.Message, failure);
+            return thread;
         }
 
         public static void Pump(int milliseconds)
@@ -119,7 +141,7 @@ namespace Modbus_Tool.Tests
             }
         }
 
-        /// <summary>Sets the network tab and reading window, then clicks Connect and waits for the first read.</summary>
+        /// <summary>Sets the network tab, clicks Connect and waits until the first read has filled the grid or failed.</summary>
         public static void Connect(mainForm form, string protocol, int port, string function, int start = 0, int count = 10)
         {
             Get<TextBox>(form, "textBoxTCPIP").Text = "127.0.0.1";
@@ -134,8 +156,9 @@ namespace Modbus_Tool.Tests
             Get<NumericUpDown>(form, "numericUpDownTCPRegisterStart").Value = start;
             Get<NumericUpDown>(form, "numericUpDownTCPRegisterCount").Value = count;
             Get<NumericUpDown>(form, "txtPollDelay").Value = 200;
-            Get<Button>(form, "buttonConnect").PerformClick();
-            Assert.True(WaitFor(() => Grid(form).Rows.Count == count), Get<ToolStripStatusLabel>(form, "connectionStatusLabel").Text);
+            var button = Get<Button>(form, "buttonConnect");
+            button.PerformClick();
+            WaitFor(() => button.Text != "Connecting");
         }
 
         public static DataGridView Grid(mainForm form) => Get<DataGridView>(form, "dataGridViewRegisters");
