@@ -217,10 +217,10 @@ namespace Modbus_Tool
             }
         }
 
-        private void dataGridViewSlave_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void dataGridViewSlave_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A ticked box counts at once, not only when the cell is left.
-            if (dataGridViewSlave.CurrentCell is DataGridViewCheckBoxCell)
+            if (e.RowIndex >= 0 && dataGridViewSlave.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewCheckBoxCell)
                 dataGridViewSlave.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
@@ -257,7 +257,7 @@ namespace Modbus_Tool
                 new DataGridViewTextBoxColumn { HeaderText = "Holding Register", Name = "ColumnHoldingRegister", ValueType = typeof(ushort), Width = 120 },
                 new DataGridViewTextBoxColumn { HeaderText = "Input Register", Name = "ColumnInputRegister", ValueType = typeof(ushort), Width = 120 }});
             this.dataGridViewSlave.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewSlave_CellValueChanged);
-            this.dataGridViewSlave.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridViewSlave_CurrentCellDirtyStateChanged);
+            this.dataGridViewSlave.CellContentClick += new DataGridViewCellEventHandler(this.dataGridViewSlave_CellContentClick);
             this.dataGridViewSlave.DataError += new DataGridViewDataErrorEventHandler(this.dataGridViewSlave_DataError);
             this.ClientSize = new Size(524, 456);
             this.Controls.AddRange(new Control[] { this.labelPort, this.numericUpDownPort, this.buttonStart, this.buttonStop, this.labelStatus, this.dataGridViewSlave });
