@@ -285,6 +285,9 @@ namespace Modbus_Tool
             {
                 foreach (DataGridViewRow row in dataGridViewRegisters.Rows)
                     dialog.DataGridViewCtrl.Rows.Add(row.Cells[0].Value, _registerData[(int)row.Cells[0].Value]);
+                // Mono parses typed text as the cell's number type before CellValidating runs, so
+                // text that is no number ends here instead: refused with the dialog's message.
+                dialog.DataGridViewCtrl.DataError += (s, e) => MessageBox.Show("Please enter numeric value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 foreach (DataGridViewRow row in dialog.DataGridViewCtrl.Rows)

@@ -107,17 +107,28 @@ namespace Modbus_Tool.Tests
                 if (dialog is MultipleWriteCoils coils)
                     coils.DataGridViewForCoilsCtrl.Rows[1].Cells[1].Value = true;
                 if (dialog is MultipleWriteRegistersForm registers)
-                {
-                    // Shown signed; rows may be typed in any of the three ways.
-                    registers.DataGridViewCtrl.Rows[0].Cells[1].Value = "0xFFFE";
-                    registers.DataGridViewCtrl.Rows[1].Cells[1].Value = "-7";
-                }
-                dialog.DialogResult = captions.Count == 3 ? DialogResult.Cancel : DialogResult.OK;
+                    // Outside this tick, so that the message box it opens is answered too.
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        var grid = registers.DataGridViewCtrl;
+                        // Text that is no number is refused with a message.
+                        grid.CurrentCell = grid.Rows[2].Cells[1];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = "abc";
+                        Assert.False(grid.EndEdit());
+                        grid.CancelEdit();
+                        // Shown signed; rows may be typed in any of the three ways.
+                        grid.Rows[0].Cells[1].Value = "0xFFFE";
+                        grid.Rows[1].Cells[1].Value = "-7";
+                        dialog.DialogResult = DialogResult.OK;
+                    }));
+                else
+                    dialog.DialogResult = captions.Count == 4 ? DialogResult.Cancel : DialogResult.OK;
             }))
             {
                 Ui.Connect(form, "TCP", 15030, "1", count: 3);
                 Ui.Get<Button>(form, "buttonFn15").PerformClick();
-                Assert.True(Ui.WaitFor(() => Equals(Ui.Cell(form, 1, 1), "On")));
+                Assert.True(Ui.WaitFor(() => Ui.Grid(form).Rows.Count == 3 && Equals(Ui.Cell(form, 1, 1), "On")), Ui.Grid(form).Rows.Count + " " + Ui.Get<ToolStripStatusLabel>(form, "connectionStatusLabel").Text + string.Join(",", captions));
                 Assert.Equal(new object[] { "On", "Off" }, new[] { 0, 2 }.Select(r => Ui.Cell(form, r, 1)));
 
                 Ui.Get<Button>(form, "buttonFn16").PerformClick();
@@ -128,7 +139,7 @@ namespace Modbus_Tool.Tests
                 Ui.Get<ComboBox>(form, "comboBoxTCPFunctions").SelectedValue = "1";
                 Ui.Get<Button>(form, "buttonFn15").PerformClick();
                 Ui.Pump(500);
-                Assert.Equal(new[] { "Multiple Write Coils (0x0F)", "Write Multiple Registers (0x10)", "Multiple Write Coils (0x0F)" }, captions);
+                Assert.Equal(new[] { "Multiple Write Coils (0x0F)", "Write Multiple Registers (0x10)", "Error", "Multiple Write Coils (0x0F)" }, captions);
                 Assert.Equal("Off", Ui.Cell(form, 2, 1));
             }
         })));

@@ -40,7 +40,8 @@ def main(mode, target, baud="9600"):
     elif mode == "udp":
         StartUdpServer(context=context(), framer=framer, address=("127.0.0.1", int(target)))
     else:
-        StartTcpServer(context=context(), framer=framer, address=("127.0.0.1", int(target)))
+        StartTcpServer(context=context(), framer=framer, address=("127.0.0.1", int(target)),
+                       allow_reuse_address=True)
 
 
 if __name__ == "__main__":
