@@ -72,7 +72,7 @@ namespace Modbus_Tool
             // 
             this.buttonClearAllCoils.Location = new System.Drawing.Point(114, 31);
             this.buttonClearAllCoils.Name = "buttonClearAllCoils";
-            this.buttonClearAllCoils.Size = new System.Drawing.Size(93, 23);
+            this.buttonClearAllCoils.Size = new System.Drawing.Size(93, 25);
             this.buttonClearAllCoils.TabIndex = 8;
             this.buttonClearAllCoils.Text = "Clear All Coils";
             this.buttonClearAllCoils.UseVisualStyleBackColor = true;
@@ -82,7 +82,7 @@ namespace Modbus_Tool
             // 
             this.buttonSetAllCoils.Location = new System.Drawing.Point(15, 31);
             this.buttonSetAllCoils.Name = "buttonSetAllCoils";
-            this.buttonSetAllCoils.Size = new System.Drawing.Size(93, 23);
+            this.buttonSetAllCoils.Size = new System.Drawing.Size(93, 25);
             this.buttonSetAllCoils.TabIndex = 7;
             this.buttonSetAllCoils.Text = "Set All Coils";
             this.buttonSetAllCoils.UseVisualStyleBackColor = true;
@@ -128,7 +128,7 @@ namespace Modbus_Tool
             // 
             this.buttonClose.Location = new System.Drawing.Point(99, 379);
             this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new System.Drawing.Size(75, 23);
+            this.buttonClose.Size = new System.Drawing.Size(75, 25);
             this.buttonClose.TabIndex = 11;
             this.buttonClose.Text = "Close";
             this.buttonClose.UseVisualStyleBackColor = true;
@@ -138,7 +138,7 @@ namespace Modbus_Tool
             // 
             this.buttonSendMultipleWriteCoils.Location = new System.Drawing.Point(180, 379);
             this.buttonSendMultipleWriteCoils.Name = "buttonSendMultipleWriteCoils";
-            this.buttonSendMultipleWriteCoils.Size = new System.Drawing.Size(75, 23);
+            this.buttonSendMultipleWriteCoils.Size = new System.Drawing.Size(75, 25);
             this.buttonSendMultipleWriteCoils.TabIndex = 10;
             this.buttonSendMultipleWriteCoils.Text = "Send";
             this.buttonSendMultipleWriteCoils.UseVisualStyleBackColor = true;
@@ -345,7 +345,7 @@ namespace Modbus_Tool
             // 
             this.buttonClose.Location = new System.Drawing.Point(99, 379);
             this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new System.Drawing.Size(75, 23);
+            this.buttonClose.Size = new System.Drawing.Size(75, 25);
             this.buttonClose.TabIndex = 8;
             this.buttonClose.Text = "Close";
             this.buttonClose.UseVisualStyleBackColor = true;
@@ -355,7 +355,7 @@ namespace Modbus_Tool
             // 
             this.buttonSendMultipleWrite.Location = new System.Drawing.Point(180, 379);
             this.buttonSendMultipleWrite.Name = "buttonSendMultipleWrite";
-            this.buttonSendMultipleWrite.Size = new System.Drawing.Size(75, 23);
+            this.buttonSendMultipleWrite.Size = new System.Drawing.Size(75, 25);
             this.buttonSendMultipleWrite.TabIndex = 7;
             this.buttonSendMultipleWrite.Text = "Send";
             this.buttonSendMultipleWrite.UseVisualStyleBackColor = true;

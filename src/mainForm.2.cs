@@ -19,11 +19,8 @@ namespace Modbus_Tool
             string DisplayMethod = "signed";
             #region previous tag
             // The row's old format is kept so that cells used by a wider format can be cleared
-            // when the row is changed to another format.
-            if (dataGridViewRegisters.CurrentRow.Tag != null)
-            {
-                previousTag = (string)dataGridViewRegisters.CurrentRow.Tag;
-            }
+            // when the row is changed to another format; a row with no format leaves none.
+            previousTag = (string)dataGridViewRegisters.CurrentRow.Tag;
             #endregion
             if (e.ClickedItem.Tag != null)
             {

@@ -120,7 +120,12 @@ namespace Modbus_Tool
 
         private void comboBoxTCPFunctions_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_driver == null || !(comboBoxTCPFunctions.SelectedValue is string function))
+            if (!(comboBoxTCPFunctions.SelectedValue is string function))
+                return;
+            // Only function 5 keeps the count field locked to 1.
+            if (function != "5")
+                numericUpDownTCPRegisterCount.Enabled = true;
+            if (_driver == null)
                 return;
             _lastReadCommand = function == "5" || function == "15" ? 5 : function == "6" || function == "16" ? 3 : Convert.ToInt32(function);
             pollTimer_Tick(sender, e);

@@ -47,6 +47,18 @@ namespace Modbus_Tool.Tests
         })));
 
         [Fact]
+        public void A_32_bit_format_on_a_row_with_no_format_leaves_other_rows_old_format_alone() => Ui.Run(() => Ui.WithDevice("tcp", "15034", () => Ui.WithMainForm(form =>
+        {
+            Ui.Connect(form, "TCP", 15034, "3");
+            Choose(form, 0, "double64BitToolStripMenuItem");
+            Choose(form, 0, "short16BitSignedToolStripMenuItem");
+            // Row 8 had no format, so nothing of row 0's old double is cleared from it.
+            Choose(form, 8, "int32BitSignedToolStripMenuItem");
+            Assert.True(Ui.WaitFor(() => Equals(Ui.Cell(form, 8, 2), 108 << 16 | 109)));
+            Assert.Equal(Color.LightYellow, Ui.Grid(form).Rows[9].Cells[1].Style.BackColor);
+        })));
+
+        [Fact]
         public void A_64_bit_format_on_the_last_three_rows_shows_the_popup_for_3_seconds() => Ui.Run(() => Ui.WithDevice("tcp", "15027", () => Ui.WithMainForm(form =>
         {
             Ui.Connect(form, "TCP", 15027, "4");
@@ -79,6 +91,10 @@ namespace Modbus_Tool.Tests
 
                 var functions = Ui.Get<ComboBox>(form, "comboBoxTCPFunctions");
                 var count = Ui.Get<NumericUpDown>(form, "numericUpDownTCPRegisterCount");
+                // The count field is locked to 1 only while function 5 is chosen.
+                Assert.False(count.Enabled);
+                functions.SelectedValue = "3";
+                Assert.True(count.Enabled);
                 count.Value = 10;
                 functions.SelectedValue = "6";
                 doubleClick(3);
