@@ -445,12 +445,14 @@ namespace Modbus_Tool
         }
 
         /// <summary>
-        /// Accepts only 0-9 and upper-case A-F, and an empty string returns true. The editor forces
-        /// upper case, so typed lower-case digits still pass.
+        /// Accepts one or more of 0-9 and upper-case A-F; an empty string returns false. The editor
+        /// forces upper case, so typed lower-case digits still pass.
         /// </summary>
         public static bool checkHex(string s)
         {
             int len = s.Length;
+            if (len == 0)
+                return false;
             for (int i = 0; i < len; i++)
             {
                 char c = s[i];
@@ -602,9 +604,9 @@ namespace Modbus_Tool
         {
             try
             {
-                // Strips "0x" so the user edits bare hex digits. A null or too-short value throws
-                // and is ignored.
-                if (comboBoxValueType.SelectedIndex == 2)
+                // Strips "0x" from a value cell so the user edits bare hex digits; the read-only
+                // address column keeps its text. A null or too-short value throws and is ignored.
+                if (comboBoxValueType.SelectedIndex == 2 && e.ColumnIndex == 1)
                 {
                     dataGridViewMultipleRegister.CurrentCell.Value = dataGridViewMultipleRegister.CurrentCell.Value.ToString().Substring(2);
                 }

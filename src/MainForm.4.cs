@@ -124,8 +124,8 @@ namespace Modbus_Tool
                 if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay))
                 {
                   // A Windows Forms timer throws for an Interval below 1. That throw lands in the
-                  // catch below after the port or socket is already open, and the form then shows
-                  // "Could not connect".
+                  // catch below after the port or socket is already open; the catch closes it, and
+                  // the form then shows "Could not connect".
                   this.pollTimer.Interval = delay;
                   this.pollTimer.Enabled = true;
                 }
@@ -464,8 +464,9 @@ namespace Modbus_Tool
       }
       catch (Exception)
       {
-        // Any exception from either path ends here with the same message. The exception detail is
-        // not shown to the user.
+        // Any exception from either path ends here with the same message, after whatever it had
+        // opened is closed. The exception detail is not shown to the user.
+        this.DoDisconnect();
         this.connectionStatusLabel.Text = "Connection Status: Could not connect";
         this.connectionStatusLabel.ForeColor = Color.Red;
         this.buttonConnect.Text = "Connect";

@@ -29,8 +29,11 @@ namespace Modbus_Tool
 
         private void timer_Tick(object sender, System.EventArgs e)
         {
-            // Stops the timer so the tick fires only once per showing.
-            timer.Stop();
+            // Stops and frees the timer that ticked, not the shared field, which a later showing
+            // may have replaced, so the tick fires only once per showing.
+            var ticked = (System.Windows.Forms.Timer)sender;
+            ticked.Stop();
+            ticked.Dispose();
             Visible = false;
         }
 

@@ -351,7 +351,8 @@ namespace Modbus_Tool
         {
             // Function 5 writes a single coil, so the count is forced to 1 and the count field is
             // disabled while this function is active.
-            if (comboBoxTCPFunctions.SelectedValue.ToString() == "5")
+            // A double-click on a column header has row index -1 and toggles no coil.
+            if (comboBoxTCPFunctions.SelectedValue.ToString() == "5" && e.RowIndex >= 0)
             {
                 if (numericUpDownTCPRegisterCount.Value != 1)
                 {
@@ -400,7 +401,7 @@ namespace Modbus_Tool
                 }
             }
 
-            if (comboBoxTCPFunctions.SelectedValue.ToString() == "15")
+            if (comboBoxTCPFunctions.SelectedValue.ToString() == "15" && e.RowIndex >= 0)
             {
                 string state = dataGridViewRegisters.Rows[e.RowIndex].Cells[1].Value.ToString();
                 ushort registerstartaddress = Convert.ToUInt16(numericUpDownTCPRegisterStart.Value);
@@ -455,7 +456,7 @@ namespace Modbus_Tool
                         int pos = registerstartaddress + i;
                         // This stops the copy once the position is past the end of the buffer; any
                         // slots left are sent as zero.
-                        if (pos > _registerData.Length)
+                        if (pos >= _registerData.Length)
                             break;
                         modbusCommandRequest.Data[i] = _registerData[pos];
                     }
@@ -492,11 +493,11 @@ namespace Modbus_Tool
                     int valueToBeWritten = decvalue;
                     if (decvalue < 0)
                         valueToBeWritten = 65536 + decvalue;
-                    // The buffer is updated before the dialog result is checked, so a cancelled
-                    // dialog still leaves the new value in _registerData, even though nothing is
-                    // sent.
-                    _registerData[(int)dataGridViewRegisters.Rows[e.RowIndex].Cells[0].Value] =
-                    Convert.ToUInt16(valueToBeWritten);
+                    // The buffer takes the new value only when the dialog returns OK, so a
+                    // cancelled value is never sent by a later write.
+                    if (result == DialogResult.OK)
+                        _registerData[(int)dataGridViewRegisters.Rows[e.RowIndex].Cells[0].Value] =
+                        Convert.ToUInt16(valueToBeWritten);
                     // The write goes out only when the dialog returns OK. Function 6 sends the
                     // clicked register, function 16 the whole window set by the start and count
                     // fields.
@@ -534,7 +535,7 @@ namespace Modbus_Tool
                     int pos = registerstartaddress + i;
                     // Positions past the end of the buffer end the copy, and the remaining data
                     // words stay zero.
-                    if (pos > _registerData.Length)
+                    if (pos >= _registerData.Length)
                         break;
                     modbusCommandRequest.Data[i] = _registerData[pos];
                 }

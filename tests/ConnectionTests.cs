@@ -89,6 +89,8 @@ namespace Modbus_Tool.Tests
             Ui.Connect(form, "TCP", 15029, "3");
             Assert.Equal("Connection Status: Could not connect", Ui.Get<ToolStripStatusLabel>(form, "connectionStatusLabel").Text);
             Assert.True(Ui.Get<Button>(form, "buttonConnect").Enabled);
+            // The socket that failed to connect is closed, not left open.
+            Assert.Null(Ui.Get<System.Net.Sockets.Socket>(form, "_socket"));
         }));
 
         [Fact]

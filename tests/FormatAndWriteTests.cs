@@ -69,22 +69,29 @@ namespace Modbus_Tool.Tests
             Assert.True(popup.Visible);
             Assert.Equal("Not enough registers to form selected display format!", popup.PopupText);
             Assert.Null(Ui.Grid(form).Rows[7].Tag);
-            Assert.True(Ui.WaitFor(() => !popup.Visible, 4000));
+            // Another banner shown while this one is up hides itself too.
+            var other = new PopUpNotifier { Visible = false };
+            form.Controls.Add(other);
+            other.Visible = true;
+            Assert.True(Ui.WaitFor(() => !popup.Visible && !other.Visible, 4000));
         })));
 
         [Fact]
         public void Double_clicks_write_functions_5_6_15_and_16() => Ui.Run(() => Ui.WithDevice("tcp", "15028", () => Ui.WithMainForm(form =>
         {
             var captions = new List<string>();
+            bool cancel = false;
             using (Ui.AnswerDialogs(captions, dialog =>
             {
                 if (dialog is RegisterValue)
                     dialog.Controls.OfType<NumericUpDown>().Single().Value = -5;
-                dialog.DialogResult = DialogResult.OK;
+                dialog.DialogResult = cancel ? DialogResult.Cancel : DialogResult.OK;
             }))
             {
                 Action<int> doubleClick = row => Ui.Call(form, "dataGridViewRegisters_CellDoubleClick", null, new DataGridViewCellEventArgs(1, row));
                 Ui.Connect(form, "TCP", 15028, "5");
+                // A double-click on the column header (row -1) writes nothing.
+                doubleClick(-1);
                 doubleClick(0);
                 // Function 5 writes one coil, so the window shrinks to one row.
                 Assert.True(Ui.WaitFor(() => Ui.Grid(form).Rows.Count == 1 && Equals(Ui.Cell(form, 0, 1), "Off")));
@@ -102,11 +109,20 @@ namespace Modbus_Tool.Tests
                 Assert.Equal((short)100, Ui.Cell(form, 0, 1));
 
                 functions.SelectedValue = "16";
+                // A cancelled value is not sent by the next write (with no poll between them).
+                var poll = Ui.Get<System.Windows.Forms.Timer>(form, "pollTimer");
+                poll.Enabled = false;
+                cancel = true;
+                doubleClick(5);
+                cancel = false;
                 doubleClick(4);
+                poll.Enabled = true;
                 Assert.True(Ui.WaitFor(() => Equals(Ui.Cell(form, 4, 1), (short)-5)));
+                Assert.Equal((short)105, Ui.Cell(form, 5, 1));
 
                 functions.SelectedValue = "1";
                 Ui.Get<Button>(form, "buttonFn15").PerformClick();
+                doubleClick(-1);
                 doubleClick(1);
                 // Coil 1 was off; the whole window went out again with it on.
                 Assert.True(Ui.WaitFor(() => Equals(Ui.Cell(form, 1, 1), "On")));
@@ -126,37 +142,57 @@ namespace Modbus_Tool.Tests
                     // Outside this tick, so that the message box it opens is answered too.
                     dialog.BeginInvoke(new Action(() =>
                     {
-                        var grid = registers.DataGridViewCtrl;
-                        // Text that is no number is refused with a message.
-                        grid.CurrentCell = grid.Rows[2].Cells[1];
-                        grid.BeginEdit(true);
-                        grid.EditingControl.Text = "abc";
-                        Assert.False(grid.EndEdit());
-                        grid.CancelEdit();
-                        // Shown signed; rows may be typed in any of the three ways.
-                        grid.Rows[0].Cells[1].Value = "0xFFFE";
-                        grid.Rows[1].Cells[1].Value = "-7";
-                        dialog.DialogResult = DialogResult.OK;
+                        try
+                        {
+                            var grid = registers.DataGridViewCtrl;
+                            // In hex mode an address keeps its text and an empty value is refused.
+                            var valueType = Ui.Get<ComboBox>(registers, "comboBoxValueType");
+                            grid.EndEdit();
+                            valueType.SelectedIndex = 2;
+                            grid.CurrentCell = grid.Rows[1].Cells[0];
+                            Assert.Equal(101, grid.Rows[1].Cells[0].Value);
+                            grid.CurrentCell = grid.Rows[2].Cells[1];
+                            grid.BeginEdit(true);
+                            grid.EditingControl.Text = "";
+                            Assert.False(grid.EndEdit());
+                            grid.EditingControl.Text = "CA";
+                            Assert.True(grid.EndEdit());
+                            valueType.SelectedIndex = 0;
+                            // Text that is no number is refused with a message.
+                            grid.CurrentCell = grid.Rows[2].Cells[1];
+                            grid.BeginEdit(true);
+                            grid.EditingControl.Text = "abc";
+                            Assert.False(grid.EndEdit());
+                            grid.CancelEdit();
+                            // Shown signed; rows may be typed in any of the three ways.
+                            grid.Rows[0].Cells[1].Value = "0xFFFE";
+                            grid.Rows[1].Cells[1].Value = "-7";
+                        }
+                        finally
+                        {
+                            // A failed check closes the dialog too, so that the test ends.
+                            dialog.DialogResult = DialogResult.OK;
+                        }
                     }));
                 else
-                    dialog.DialogResult = captions.Count == 4 ? DialogResult.Cancel : DialogResult.OK;
+                    dialog.DialogResult = captions.Count == 5 ? DialogResult.Cancel : DialogResult.OK;
             }))
             {
-                Ui.Connect(form, "TCP", 15030, "1", count: 3);
+                Ui.Connect(form, "TCP", 15030, "1", start: 100, count: 3);
                 Ui.Get<Button>(form, "buttonFn15").PerformClick();
                 Assert.True(Ui.WaitFor(() => Ui.Grid(form).Rows.Count == 3 && Equals(Ui.Cell(form, 1, 1), "On")), Ui.Grid(form).Rows.Count + " " + Ui.Get<ToolStripStatusLabel>(form, "connectionStatusLabel").Text + string.Join(",", captions));
-                Assert.Equal(new object[] { "On", "Off" }, new[] { 0, 2 }.Select(r => Ui.Cell(form, r, 1)));
+                Assert.Equal(new object[] { "Off", "On" }, new[] { 0, 2 }.Select(r => Ui.Cell(form, r, 1)));
 
                 Ui.Get<Button>(form, "buttonFn16").PerformClick();
                 Assert.True(Ui.WaitFor(() => Equals(Ui.Cell(form, 0, 1), (short)-2)));
-                Assert.Equal(new object[] { (short)-7, (short)102 }, new[] { 1, 2 }.Select(r => Ui.Cell(form, r, 1)));
+                Assert.Equal(new object[] { (short)-7, (short)202 }, new[] { 1, 2 }.Select(r => Ui.Cell(form, r, 1)));
 
                 // Close writes nothing.
                 Ui.Get<ComboBox>(form, "comboBoxTCPFunctions").SelectedValue = "1";
                 Ui.Get<Button>(form, "buttonFn15").PerformClick();
                 Ui.Pump(500);
-                Assert.Equal(new[] { "Multiple Write Coils (0x0F)", "Write Multiple Registers (0x10)", "Error", "Multiple Write Coils (0x0F)" }, captions);
-                Assert.Equal("Off", Ui.Cell(form, 2, 1));
+                Assert.Equal(new[] { "Multiple Write Coils (0x0F)", "Write Multiple Registers (0x10)", "Error", "Error", "Multiple Write Coils (0x0F)" }, captions);
+                Assert.Equal("Off", Ui.Cell(form, 0, 1));
             }
         })));
     }
