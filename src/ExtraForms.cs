@@ -319,7 +319,7 @@ namespace Modbus_Tool
             this.dataGridViewMultipleRegister.RowTemplate.Resizable = DataGridViewTriState.False;
             this.dataGridViewMultipleRegister.Size = new System.Drawing.Size(228, 286);
             this.dataGridViewMultipleRegister.TabIndex = 6;
-            this.dataGridViewMultipleRegister.CellEndEdit += new DataGridViewCellEventHandler(dataGridViewMultipleRegister_CellLeave);
+            this.dataGridViewMultipleRegister.CellEndEdit += new DataGridViewCellEventHandler(dataGridViewMultipleRegister_CellEndEdit);
             this.dataGridViewMultipleRegister.CellEnter += new DataGridViewCellEventHandler(dataGridViewMultipleRegister_CellEnter);
             this.dataGridViewMultipleRegister.CellValidating += new DataGridViewCellValidatingEventHandler(dataGridViewMultipleRegister_CellValidating);
             this.dataGridViewMultipleRegister.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridViewMultipleRegister_EditingControlShowing);
@@ -617,10 +617,9 @@ namespace Modbus_Tool
         }
 
         /// <summary>
-        /// Wired to CellEndEdit. It puts the "0x" back after each edit in hex mode, and failures
-        /// are ignored.
+        /// Puts the "0x" back after each edit in hex mode; failures are ignored.
         /// </summary>
-        private void dataGridViewMultipleRegister_CellLeave(object sender, DataGridViewCellEventArgs e)
+        private void dataGridViewMultipleRegister_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace Modbus_Tool
         /// The hint that stands over the chart while it has no series. Static, so the main form
         /// can show it again when the last series is removed, even with no chart window open.
         /// </summary>
-        public static Label ta = new Label
+        public static Label noSeriesLabel = new Label
         {
             AutoSize = true,
             BackColor = Color.White,
@@ -32,16 +32,16 @@ namespace Modbus_Tool
 
         private void LiveChartForm_Load(object sender, EventArgs e)
         {
-            ta.Location = new Point(20, 60);
-            Controls.Add(ta);
-            ta.BringToFront();
-            ta.Visible = chart1.Series.Count == 0;
+            noSeriesLabel.Location = new Point(20, 60);
+            Controls.Add(noSeriesLabel);
+            noSeriesLabel.BringToFront();
+            noSeriesLabel.Visible = chart1.Series.Count == 0;
         }
 
         private void LiveChartForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             // The hint outlives the window, so it must not be disposed with it.
-            Controls.Remove(ta);
+            Controls.Remove(noSeriesLabel);
         }
 
         private void InitializeComponent()

@@ -72,15 +72,15 @@ namespace Modbus_Tool
           /////////////////////////////////////////////////////////////////////////////////////////
           // connect to the server
           /////////////////////////////////////////////////////////////////////////////////////////
-          string selectedSeverProtocol = "iptab";
+          string selectedTab = "iptab";
           // Only the "rtutab" page selects the serial path. The default is "iptab", so any other
           // selected tab, including one added later, takes the network path.
           if (this.tabControl1.SelectedTab == this.tabControl1.TabPages["rtutab"])
           {
-            selectedSeverProtocol = "rtutab";
+            selectedTab = "rtutab";
           }
 
-          switch (selectedSeverProtocol)
+          switch (selectedTab)
           {
             case "rtutab":
 
@@ -181,9 +181,9 @@ namespace Modbus_Tool
             // the four shown cases leaves the controls disabled, with no connection made.
             case "iptab":
 
-              string selectedValue2 = this.comboBoxIPProtocol.Text;
+              string selectedIPProtocol = this.comboBoxIPProtocol.Text;
 
-              switch (selectedValue2)
+              switch (selectedIPProtocol)
               {
                 case "UDP":
                   this._socket = new Socket(AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, ProtocolType.Udp);

@@ -311,7 +311,7 @@ namespace Modbus_Tool
             this.toolStripStatusLabelRalveTec.Spring = true;
             this.toolStripStatusLabelRalveTec.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.toolStripStatusLabelRalveTec.Text = "Help Site";
-            this.toolStripStatusLabelRalveTec.Click += new System.EventHandler(this.toolStripStatusLabelRalveTec_Click_1);
+            this.toolStripStatusLabelRalveTec.Click += new System.EventHandler(this.toolStripStatusLabelRalveTec_Click);
             // 
             // toolStripStatusLabelPowerHud
             // 

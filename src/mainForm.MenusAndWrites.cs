@@ -166,8 +166,8 @@ namespace Modbus_Tool
                     while (true)
                     {
                         newName = new SeriesNameForm();
-                        DialogResult Resultx = newName.ShowDialog();
-                        if (Resultx == DialogResult.OK)
+                        DialogResult result = newName.ShowDialog();
+                        if (result == DialogResult.OK)
                         {
                             newSeriesName = newName.SeriesTitle;
                             if (newSeriesName == "")
@@ -222,8 +222,8 @@ namespace Modbus_Tool
                 else
                 {
                     liveChartToolStripMenuItem.ForeColor = Color.Black;
-                    // Once the last series is removed, the chart form's ta control is shown again.
-                    LiveChartForm.ta.Visible = true;
+                    // Once the last series is removed, the chart form's no-series hint is shown again.
+                    LiveChartForm.noSeriesLabel.Visible = true;
                 }
             }
             #endregion
@@ -236,7 +236,7 @@ namespace Modbus_Tool
                 {
                     row.Cells[6].Value = null;
                 }
-                LiveChartForm.ta.Visible = true;
+                LiveChartForm.noSeriesLabel.Visible = true;
             }
             #endregion
         }
@@ -251,7 +251,7 @@ namespace Modbus_Tool
         #region Main Menu
         #region Help
         [Obfuscation(Exclude = false, ApplyToMembers = true, Feature = "renaming")]
-        private void toolStripStatusLabelRalveTec_Click_1(object sender, EventArgs e)
+        private void toolStripStatusLabelRalveTec_Click(object sender, EventArgs e)
         {
             try
             {
@@ -413,12 +413,12 @@ namespace Modbus_Tool
                 // Bit 3 of the row number picks the byte inside the register: rows 8 to 15 of each
                 // block of 16 use the low byte (base 0x01), rows 0 to 7 use the high byte (base
                 // 0x100).
-                int hi = (registernumber & 8) != 0 ? 0x01 : 0x100;
+                int byteBase = (registernumber & 8) != 0 ? 0x01 : 0x100;
                 // The low three bits give the bit inside the chosen byte. Example: row 10 gives
                 // base 0x01 and bit 2, so the mask is 0x0004; row 3 gives base 0x100 and bit 3, so
                 // the mask is 0x0800.
-                int flag = registernumber & 0x07;
-                ushort flagv = Convert.ToUInt16(hi << flag);
+                int bit = registernumber & 0x07;
+                ushort mask = Convert.ToUInt16(byteBase << bit);
                 switch (state)
                 {
                     case "Off":
@@ -426,15 +426,15 @@ namespace Modbus_Tool
                         dataGridViewRegisters.Rows[e.RowIndex].Cells[1].Style.ForeColor = Color.LimeGreen;
                         // Setting the bit with OR leaves the other coils in the same register
                         // unchanged.
-                        _registerData[registerstartaddress + index] |= flagv;
+                        _registerData[registerstartaddress + index] |= mask;
                         break;
                     case "On":
                         dataGridViewRegisters.Rows[e.RowIndex].Cells[1].Value = "Off";
                         dataGridViewRegisters.Rows[e.RowIndex].Cells[1].Style.ForeColor = Color.Red;
                         // Turning a coil off clears only its own bit, so the other 15 coils packed
                         // into the same register keep their values.
-                        flagv = (ushort)~flagv;
-                        _registerData[registerstartaddress + index] &= flagv;
+                        mask = (ushort)~mask;
+                        _registerData[registerstartaddress + index] &= mask;
                         break;
                 }
 
@@ -487,7 +487,7 @@ namespace Modbus_Tool
                     DialogResult result = myDialog.ShowDialog();
                     short decvalue = myDialog.ReturnRegValue;
                     ushort registerstartaddress = Convert.ToUInt16(numericUpDownTCPRegisterStart.Value);
-                    ushort registeroptions = (ushort)numericUpDownTCPRegisterCount.Value;
+                    ushort registercount = (ushort)numericUpDownTCPRegisterCount.Value;
                     // A negative 16-bit value is stored as its two's-complement bit pattern.
                     // Example: -1 becomes 65536 - 1 = 65535 (0xFFFF).
                     int valueToBeWritten = decvalue;
@@ -506,7 +506,7 @@ namespace Modbus_Tool
                         if (comboBoxTCPFunctions.SelectedValue.ToString() == "6")
                             ExecuteWrite((ushort)(int)dataGridViewRegisters.Rows[e.RowIndex].Cells[0].Value, 1, 6);
                         else
-                            ExecuteWrite(registerstartaddress, registeroptions, 16);
+                            ExecuteWrite(registerstartaddress, registercount, 16);
 
                     }
                 }

@@ -39,13 +39,13 @@ namespace Modbus_Tool.Tests
                 Assert.Equal(10, series.Points.Count);
                 Assert.All(series.Points, p => Assert.Equal(102, p.YValues[0]));
                 Assert.Equal("5", chart.chart1.Series[1].Name);
-                Assert.False(LiveChartForm.ta.Visible);
+                Assert.False(LiveChartForm.noSeriesLabel.Visible);
 
                 menu(2, "addToLiveChartToolStripMenuItem");
                 Assert.Null(Ui.Cell(form, 2, 6));
                 menu(5, "removeAllFromTheLiveChartToolStripMenuItem");
                 Assert.Null(Ui.Cell(form, 5, 6));
-                Assert.True(LiveChartForm.ta.Visible);
+                Assert.True(LiveChartForm.noSeriesLabel.Visible);
                 chart.Close();
                 Assert.True(Ui.Get<ToolStripMenuItem>(form, "liveChartToolStripMenuItem").Enabled);
             }
