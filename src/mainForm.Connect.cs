@@ -133,9 +133,7 @@ namespace Modbus_Tool
                 // The "as" cast gives null when SelectedValue is not a string, such as when
                 // nothing is bound. No case then matches and no first read happens here. The poll
                 // timer, already started above, still runs.
-                string selectedValue = this.comboBoxTCPFunctions.SelectedValue as string;
-
-                switch (selectedValue)
+                switch (this.comboBoxTCPFunctions.SelectedValue as string)
                 {
                   case "1":
                     this._lastReadCommand = 1;
@@ -181,9 +179,7 @@ namespace Modbus_Tool
             // the four shown cases leaves the controls disabled, with no connection made.
             case "iptab":
 
-              string selectedIPProtocol = this.comboBoxIPProtocol.Text;
-
-              switch (selectedIPProtocol)
+              switch (this.comboBoxIPProtocol.Text)
               {
                 case "UDP":
                   this._socket = new Socket(AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, ProtocolType.Udp);
@@ -212,9 +208,7 @@ namespace Modbus_Tool
                     this.pollTimer.Enabled = true;
                   }
 
-                  string selectedValue = this.comboBoxTCPFunctions.SelectedValue as string;
-
-                  switch (selectedValue)
+                  switch (this.comboBoxTCPFunctions.SelectedValue as string)
                   {
                     case "1":
                       this._lastReadCommand = 1;
@@ -286,9 +280,7 @@ namespace Modbus_Tool
                     this.pollTimer.Enabled = true;
                   }
 
-                  string selectedValue2TCP = this.comboBoxTCPFunctions.SelectedValue as string;
-
-                  switch (selectedValue2TCP)
+                  switch (this.comboBoxTCPFunctions.SelectedValue as string)
                   {
                     case "1":
                       this._lastReadCommand = 1;
@@ -354,9 +346,7 @@ namespace Modbus_Tool
                     this.pollTimer.Enabled = true;
                   }
 
-                  string selectedValue3TCP = this.comboBoxTCPFunctions.SelectedValue as string;
-
-                  switch (selectedValue3TCP)
+                  switch (this.comboBoxTCPFunctions.SelectedValue as string)
                   {
                     case "1":
                       this._lastReadCommand = 1;
@@ -420,9 +410,7 @@ namespace Modbus_Tool
                     this.pollTimer.Enabled = true;
                   }
 
-                  string selectedValue4TCP = this.comboBoxTCPFunctions.SelectedValue as string;
-
-                  switch (selectedValue4TCP)
+                  switch (this.comboBoxTCPFunctions.SelectedValue as string)
                   {
                     case "1":
                       this._lastReadCommand = 1;

@@ -299,7 +299,7 @@ namespace Modbus_Tool
                             string[] outputCsv = new string[dataGridViewRegisters.Rows.Count + 1];
                             for (int i = 0; i < colCount; i++)
                             {
-                                columns += dataGridViewRegisters.Columns[i].HeaderText.ToString() + ",";
+                                columns += dataGridViewRegisters.Columns[i].HeaderText + ",";
                             }
                             outputCsv[0] += columns;
                             // CSV line i holds grid row i - 1, because line 0 is the header.
@@ -462,7 +462,7 @@ namespace Modbus_Tool
                     }
 
 
-                    var ar = _driver.ExecuteGeneric(_portClient, modbusCommandRequest);
+                    _driver.ExecuteGeneric(_portClient, modbusCommandRequest);
 
 
 
@@ -539,15 +539,14 @@ namespace Modbus_Tool
                         break;
                     modbusCommandRequest.Data[i] = _registerData[pos];
                 }
-                var ar = _driver.ExecuteGeneric(_portClient, modbusCommandRequest);
-                return ar;
+                return _driver.ExecuteGeneric(_portClient, modbusCommandRequest);
             }
             catch (Exception)
             {
 
-                // Any failure is turned into a response with code 2 instead of being thrown, so
+                // Any failure is turned into a Failure response instead of being thrown, so
                 // callers need to check the result.
-                return new CommResponse(null, 2);
+                return new CommResponse(null, CommResponse.Failure);
             }
 
         }
@@ -691,9 +690,8 @@ namespace Modbus_Tool
             var item = sender as ToolStripMenuItem;
             if (item != null)
             {
-                string DisplayMethod = "signed";
                 // The Tag must not be null here, or ToString throws.
-                DisplayMethod = (item.Tag).ToString();
+                string DisplayMethod = item.Tag.ToString();
                 if (DisplayMethod == "short" || DisplayMethod == "ushort" || DisplayMethod == "hex" || DisplayMethod == "binary")
                 {
                     for (int i = 0; i < dataGridViewRegisters.SelectedCells.Count; i++)

@@ -165,8 +165,8 @@ namespace Modbus_Tool
         {
             var bytes = new byte[4];
 
-            var low = BitConverter.GetBytes((ushort)lowOrderValue);
-            var high = BitConverter.GetBytes((ushort)highOrderValue);
+            var low = BitConverter.GetBytes(lowOrderValue);
+            var high = BitConverter.GetBytes(highOrderValue);
 
             bytes[3] = low[1];
             bytes[2] = low[0];
