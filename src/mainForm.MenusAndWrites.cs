@@ -670,8 +670,8 @@ namespace Modbus_Tool
 
         private void clearCountsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The counters restart at 1 but the labels show 0. This suggests the labels show the
-            // count minus one elsewhere.
+            // The counters hold the number that the next frame or error shows, so they restart
+            // at 1 while the labels go back to 0.
             _errorCount = 1;
             errorCountStatusLabel.Text = "Error Count: 0";
             _txCount = 1;
