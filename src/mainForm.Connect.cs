@@ -121,7 +121,7 @@ namespace Modbus_Tool
                 /////////////////////////////////////////////////////////////////////////////////////////
                 // start the polling loop, an optional user function, NOT IN A THREAD
                 /////////////////////////////////////////////////////////////////////////////////////////
-                if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay))
+                if (int.TryParse(this.numericUpDownPollDelay.Value.ToString(), out int delay))
                 {
                   // A Windows Forms timer throws for an Interval below 1. That throw lands in the
                   // catch below after the port or socket is already open; the catch closes it, and
@@ -202,7 +202,7 @@ namespace Modbus_Tool
                   /////////////////////////////////////////////////////////////////////////////////////////
                   // start the polling loop, an optional user function, NOT IN A THREAD
                   /////////////////////////////////////////////////////////////////////////////////////////
-                  if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay))
+                  if (int.TryParse(this.numericUpDownPollDelay.Value.ToString(), out int delay))
                   {
                     this.pollTimer.Interval = delay;
                     this.pollTimer.Enabled = true;
@@ -274,7 +274,7 @@ namespace Modbus_Tool
                   /////////////////////////////////////////////////////////////////////////////////////////
                   // start the polling loop, an optional user function, NOT IN A THREAD
                   /////////////////////////////////////////////////////////////////////////////////////////
-                  if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay2))
+                  if (int.TryParse(this.numericUpDownPollDelay.Value.ToString(), out int delay2))
                   {
                     this.pollTimer.Interval = delay2;
                     this.pollTimer.Enabled = true;
@@ -340,7 +340,7 @@ namespace Modbus_Tool
                   /////////////////////////////////////////////////////////////////////////////////////////
                   // start the polling loop, an optional user function, NOT IN A THREAD
                   /////////////////////////////////////////////////////////////////////////////////////////
-                  if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay3))
+                  if (int.TryParse(this.numericUpDownPollDelay.Value.ToString(), out int delay3))
                   {
                     this.pollTimer.Interval = delay3;
                     this.pollTimer.Enabled = true;
@@ -404,7 +404,7 @@ namespace Modbus_Tool
                   /////////////////////////////////////////////////////////////////////////////////////////
                   // start the polling loop, an optional user function, NOT IN A THREAD
                   /////////////////////////////////////////////////////////////////////////////////////////
-                  if (int.TryParse(this.txtPollDelay.Value.ToString(), out int delay4))
+                  if (int.TryParse(this.numericUpDownPollDelay.Value.ToString(), out int delay4))
                   {
                     this.pollTimer.Interval = delay4;
                     this.pollTimer.Enabled = true;

@@ -106,7 +106,7 @@ namespace Modbus_Tool
             this.labelConnectTimeout = new System.Windows.Forms.Label();
             this.numericUpDownConnectTimeout = new System.Windows.Forms.NumericUpDown();
             this.labelPollDelay = new System.Windows.Forms.Label();
-            this.txtPollDelay = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownPollDelay = new System.Windows.Forms.NumericUpDown();
             this.labelFunction = new System.Windows.Forms.Label();
             this.comboBoxTCPFunctions = new System.Windows.Forms.ComboBox();
             this.labelRegisterStart = new System.Windows.Forms.Label();
@@ -130,7 +130,7 @@ namespace Modbus_Tool
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPPort)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPSlaveID)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownConnectTimeout)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtPollDelay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPollDelay)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPRegisterStart)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPRegisterCount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxStatus)).BeginInit();
@@ -824,15 +824,15 @@ namespace Modbus_Tool
             this.labelPollDelay.Name = "labelPollDelay";
             this.labelPollDelay.Text = "Poll Delay (ms)";
             // 
-            // txtPollDelay
+            // numericUpDownPollDelay
             // 
-            this.txtPollDelay.Location = new System.Drawing.Point(132, 332);
-            this.txtPollDelay.Maximum = new decimal(new int[] { 3600000, 0, 0, 0 });
-            this.txtPollDelay.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
-            this.txtPollDelay.Name = "txtPollDelay";
-            this.txtPollDelay.Size = new System.Drawing.Size(140, 23);
-            this.txtPollDelay.TabIndex = 7;
-            this.txtPollDelay.Value = new decimal(new int[] { 1000, 0, 0, 0 });
+            this.numericUpDownPollDelay.Location = new System.Drawing.Point(132, 332);
+            this.numericUpDownPollDelay.Maximum = new decimal(new int[] { 3600000, 0, 0, 0 });
+            this.numericUpDownPollDelay.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
+            this.numericUpDownPollDelay.Name = "numericUpDownPollDelay";
+            this.numericUpDownPollDelay.Size = new System.Drawing.Size(140, 23);
+            this.numericUpDownPollDelay.TabIndex = 7;
+            this.numericUpDownPollDelay.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             // 
             // labelFunction
             // 
@@ -976,7 +976,7 @@ namespace Modbus_Tool
             this.Controls.Add(this.labelRegisterStart);
             this.Controls.Add(this.comboBoxTCPFunctions);
             this.Controls.Add(this.labelFunction);
-            this.Controls.Add(this.txtPollDelay);
+            this.Controls.Add(this.numericUpDownPollDelay);
             this.Controls.Add(this.labelPollDelay);
             this.Controls.Add(this.numericUpDownConnectTimeout);
             this.Controls.Add(this.labelConnectTimeout);
@@ -1007,7 +1007,7 @@ namespace Modbus_Tool
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPPort)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPSlaveID)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownConnectTimeout)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtPollDelay)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPollDelay)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPRegisterStart)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTCPRegisterCount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxStatus)).EndInit();
@@ -1108,7 +1108,7 @@ namespace Modbus_Tool
         private System.Windows.Forms.Label labelConnectTimeout;
         private System.Windows.Forms.NumericUpDown numericUpDownConnectTimeout;
         private System.Windows.Forms.Label labelPollDelay;
-        private System.Windows.Forms.NumericUpDown txtPollDelay;
+        private System.Windows.Forms.NumericUpDown numericUpDownPollDelay;
         private System.Windows.Forms.Label labelFunction;
         private System.Windows.Forms.ComboBox comboBoxTCPFunctions;
         private System.Windows.Forms.Label labelRegisterStart;

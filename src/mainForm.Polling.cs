@@ -69,7 +69,7 @@ namespace Modbus_Tool
             LoadUserData();
         }
 
-        private Control[] ConnectionControls => new Control[] { tabControl1, numericUpDownTCPSlaveID, numericUpDownConnectTimeout, txtPollDelay, buttonConnect };
+        private Control[] ConnectionControls => new Control[] { tabControl1, numericUpDownTCPSlaveID, numericUpDownConnectTimeout, numericUpDownPollDelay, buttonConnect };
 
         private void EnableControls()
         {

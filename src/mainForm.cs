@@ -688,7 +688,7 @@ namespace Modbus_Tool
             Modbus_Tool.Properties.Settings.Default.CommunicationMode = comboBoxIPProtocol.SelectedItem.ToString();
             Modbus_Tool.Properties.Settings.Default.IPAddress = IPAddress.ToString();
             Modbus_Tool.Properties.Settings.Default.TCPPort = numericUpDownTCPPort.Value.ToString();
-            Modbus_Tool.Properties.Settings.Default.PollRate = txtPollDelay.Value.ToString();
+            Modbus_Tool.Properties.Settings.Default.PollRate = numericUpDownPollDelay.Value.ToString();
             Modbus_Tool.Properties.Settings.Default.SlaveId = numericUpDownTCPSlaveID.Value.ToString();
             Modbus_Tool.Properties.Settings.Default.RegisterStart = numericUpDownTCPRegisterStart.Value.ToString();
             Modbus_Tool.Properties.Settings.Default.RegisterCount = numericUpDownTCPRegisterCount.Value.ToString();
@@ -715,7 +715,7 @@ namespace Modbus_Tool
             // outside its Minimum..Maximum, so edited or stale settings can stop the load partway
             // through.
             numericUpDownTCPPort.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.TCPPort);
-            txtPollDelay.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.PollRate);
+            numericUpDownPollDelay.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.PollRate);
             numericUpDownTCPSlaveID.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.SlaveId);
             numericUpDownTCPRegisterStart.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.RegisterStart);
             numericUpDownTCPRegisterCount.Value = Convert.ToInt32(Modbus_Tool.Properties.Settings.Default.RegisterCount);

@@ -29,7 +29,7 @@ namespace Modbus_Tool.Tests
                 Assert.Equal(new object[] { "pressure", "5" }, new[] { 2, 5 }.Select(r => Ui.Cell(form, r, 6)));
                 Assert.Contains("Series Name Exist", captions);
 
-                Ui.Get<NumericUpDown>(form, "txtPollDelay").Value = 10;
+                Ui.Get<NumericUpDown>(form, "numericUpDownPollDelay").Value = 10;
                 Ui.Get<ToolStripMenuItem>(form, "liveChartToolStripMenuItem").PerformClick();
                 var chart = Ui.Get<LiveChartForm>(form, "liveChartForm");
                 chart.numericUpDownMaximumPoints.Value = 10;

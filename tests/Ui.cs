@@ -155,7 +155,7 @@ namespace Modbus_Tool.Tests
             Get<ComboBox>(form, "comboBoxTCPFunctions").SelectedValue = function;
             Get<NumericUpDown>(form, "numericUpDownTCPRegisterStart").Value = start;
             Get<NumericUpDown>(form, "numericUpDownTCPRegisterCount").Value = count;
-            Get<NumericUpDown>(form, "txtPollDelay").Value = 200;
+            Get<NumericUpDown>(form, "numericUpDownPollDelay").Value = 200;
             var button = Get<Button>(form, "buttonConnect");
             button.PerformClick();
             WaitFor(() => button.Text != "Connecting");
